@@ -1,0 +1,29 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class Logo : MonoBehaviour
+{
+    public float timesum = 3;
+    private float t = 0f;
+    // Start is called before the first frame update
+    void Start()
+    {
+      
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        t += Time.deltaTime;
+        // Loads Home after three seconds in this scene, then resets t.
+        if (t >= 3)
+        {
+            t = 0;
+           LoadHome();
+        }
+    }
+    public void LoadHome()
+    {
+        SceneManager.LoadScene("Home");
+    }
+}
