@@ -8,8 +8,9 @@ public static class Engine
 {
     private static readonly HashSet<(Collider2D, Collider2D)> touching = new HashSet<(Collider2D, Collider2D)>();
 
-    // Starts pending, then Updates, then 2D triggers; a scene load takes effect at the end.
-    public static void Frame(float deltaTime)
+    // Pending Starts, the player's input, Updates, then 2D triggers; a scene load takes effect
+    // at the end.
+    public static void Frame(float deltaTime, Action input = null)
     {
         Time.deltaTime = deltaTime;
         var live = GameObject.all.Where(o => o.activeInHierarchy).SelectMany(o => o.components).ToList();
@@ -18,6 +19,7 @@ public static class Engine
             component.started = true;
             component.Send("Start");
         }
+        input?.Invoke();
         foreach (var component in live.Where(c => c.gameObject.activeInHierarchy))
         {
             component.Send("Update");
