@@ -15,8 +15,8 @@ public class Logo : MonoBehaviour
     void Update()
     {
         t += Time.deltaTime;
-        // Loads Home after three seconds in this scene, then resets t.
-        if (t >= 3)
+        // Loads Home after timesum seconds in this scene, then resets t.
+        if (t >= timesum)
         {
             t = 0;
            LoadHome();

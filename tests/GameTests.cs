@@ -229,5 +229,8 @@ public class GameTests
         var title = GameObject.Find("Title").transform;
         Assert.Equal(new Vector3(0.5f, 0.5f, 0), title.localScale);
         Assert.Equal(new Vector3(200, 150, 0), title.localPosition);
+        title.gameObject.SetActive(false);
+        title.gameObject.SetActive(true);
+        Assert.Equal(new Vector3(200, 150, 0), title.localPosition);
     }
 }
