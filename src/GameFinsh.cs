@@ -21,19 +21,19 @@ public class GameFinsh : MonoBehaviour
     }
     public void NextScene()
     {
-        string scenenwm = SceneManager.GetActiveScene().name;
-        if(!scenenwm.Equals("Scene24"))
+        string sceneName = SceneManager.GetActiveScene().name;
+        if(!sceneName.Equals("Scene24"))
         {
             string endStr;
             // The level number is the last two characters when the name is longer than six:
             // Scene12 leads to Scene13, and Scene7 to Scene8.
-            if (scenenwm.Length > 6)
+            if (sceneName.Length > 6)
             {
-                endStr = scenenwm.Substring(scenenwm.Length - 2, 2);
+                endStr = sceneName.Substring(sceneName.Length - 2, 2);
             }
             else
             {
-                endStr = scenenwm.Substring(scenenwm.Length - 1, 1);
+                endStr = sceneName.Substring(sceneName.Length - 1, 1);
             }
             int endint = int.Parse(endStr) + 1;
             SceneManager.LoadScene("Scene" + endint);
